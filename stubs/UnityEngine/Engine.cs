@@ -63,7 +63,7 @@ namespace UnityEngine
 
             destroyed.Clear();
             destroyed.AddRange(objects.FindAll(o => o.destroyAt <= time));
-            objects.RemoveAll(o => o.destroyAt <= time);
+            objects.RemoveAll(destroyed.Contains);
             Input.keysDown.Clear();
             if (SceneManager.pending >= 0)
             {
@@ -96,18 +96,11 @@ namespace UnityEngine
                     {
                         continue;
                     }
+                    // Add and Remove are true only where the pair starts or stops overlapping.
                     bool now = a.Overlaps(b);
-                    if (now != touching.Contains((a, b)))
+                    if (now ? touching.Add((a, b)) : touching.Remove((a, b)))
                     {
                         string message = now ? "OnTriggerEnter2D" : "OnTriggerExit2D";
-                        if (now)
-                        {
-                            touching.Add((a, b));
-                        }
-                        else
-                        {
-                            touching.Remove((a, b));
-                        }
                         Send(a.gameObject, message, b);
                         Send(b.gameObject, message, a);
                     }
