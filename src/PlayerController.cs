@@ -53,8 +53,8 @@ public class PlayerController : MonoBehaviour
 
              }
         }
-        // The walk and idle animations played later in this same Update replace the jump
-        // animation, so the last Play call each frame wins.
+        // The walk and idle animations below play only while the player isn't moving vertically,
+        // so they don't replace the jump animation.
         if (rb2d.velocity.y > 0 || rb2d.velocity.y < 0) // if the player is moving in any vertical direction
         {
             anim.Play("JumpLeft");                      // run the jump animation
@@ -74,11 +74,11 @@ public class PlayerController : MonoBehaviour
 
         // Reads the same axis again, so it matches movePlayerVector.
         input = Input.GetAxis("Horizontal"); 
-        if ( input > 0 || input < 0)                   //if the player is moving in any horizontal direction
+        if ((input > 0 || input < 0) && rb2d.velocity.y == 0) //if the player is moving only in a horizontal direction
         {                                             //run the animation
         anim.Play("WalkRight");
         }
-        else 
+        else if (rb2d.velocity.y == 0)
         {
         anim.Play("IdleRight");
         }

@@ -6,9 +6,12 @@ public class Win : MonoBehaviour // just a screen and sprite to say the player w
     bool col;
     void OnTriggerEnter2D(Collider2D collision)
     {
-        // Any trigger contact sets col, and it never resets, so the message stays for the rest of
-        // the scene.
-        col = true;
+        // Only the player reaching the zone sets col, and it never resets, so the message stays for
+        // the rest of the scene.
+        if (collision.gameObject.GetComponent<PlayerController>() != null)
+        {
+            col = true;
+        }
     }
     private void OnGUI()
     {

@@ -77,11 +77,12 @@ public class GameTests
     }
 
     [Fact]
-    public void JumpStartsOnlyAtRest()
+    public void JumpStartsOnlyAtRestAndShowsItsAnimation()
     {
         GameObject player = Program.Player(0);
         Press(KeyCode.Space);
         Assert.Equal(50, player.GetComponent<Rigidbody2D>().velocity.y);
+        Assert.Equal("JumpLeft", player.GetComponent<Animator>().state);
         Press(KeyCode.Space);
         Assert.Equal(50, player.GetComponent<Rigidbody2D>().velocity.y);
     }
@@ -311,12 +312,13 @@ public class GameTests
     }
 
     [Fact]
-    public void WinIsDrawnOnlyAfterAContact()
+    public void WinIsDrawnOnlyAfterThePlayersContact()
     {
         Font seeds = new Font();
         GameObject win = Program.Make("Win", 3, 0, typeof(Collider2D), typeof(Win));
         win.GetComponent<Win>().seeds = seeds;
         GameObject player = Program.Player(0);
+        Shot(typeof(EnemyShotScript), 3);
         Engine.Frame();
         Assert.Empty(GUI.labels);
         player.transform.position = win.transform.position;
