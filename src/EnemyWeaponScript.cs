@@ -50,14 +50,14 @@ public class EnemyWeaponScript : MonoBehaviour
                 // the object will shoot in whichever direction the character is facing. However, if we want the 
                 // enemy to shoot only in one direction, the script will shoot in the direction it is assigned.
             }
-// Needs an EnemyPlatformerScript on the same object, since its facingRight picks the shot
-// direction.
-EnemyPlatformerScript temp = GetComponent<EnemyPlatformerScript>();
+            // Needs an EnemyPlatformerScript on the same object, since its facingRight picks the shot
+            // direction.
+            EnemyPlatformerScript platformer = GetComponent<EnemyPlatformerScript>();
             ShotMoveScript move = shotTransform.gameObject.GetComponent<ShotMoveScript>();
             if (move != null)
             {
                 // facingRight flips on each turn, so the shot follows the enemy's current heading.
-                if (temp.facingRight)
+                if (platformer.facingRight)
                 {
                     move.direction = this.transform.right; // then the torpedo, or projectile's position and direction in
                                                            //which it will be fired will be set.

@@ -43,11 +43,11 @@ public class WeaponScript : MonoBehaviour
             // shots have a timer, after the time is over, on timeout the shot will be destroyed with the shot scripts
             ShotScript shot = shotTransform.gameObject.GetComponent<ShotScript>();
             // Needs a PlayerController on the same object to read facingRight.
-            PlayerController temp = GetComponent<PlayerController>();
+            PlayerController controller = GetComponent<PlayerController>();
             ShotMoveScript move = shotTransform.gameObject.GetComponent<ShotMoveScript>();
             if (move != null)
             {
-                if(temp.facingRight == true)
+                if(controller.facingRight == true)
                 {
                 move.direction = this.transform.right; // then the torpedo, or projectile's position and direction in
                                                         //which it will be fired will be set.
