@@ -14,8 +14,7 @@ public class JumpPad : MonoBehaviour
     /// </summary>
     private void OnTriggerExit2D(Collider2D collision) // if the object has the name or tag of a jumppad, the 
     {                                                       // player will be given the added upwords thrust
-        var gameObject = collision.name;               
-        if (gameObject == "jumpPad" || collision.CompareTag("jump"))
+        if (collision.name == "jumpPad" || collision.CompareTag("jump"))
         {
             // Adds to the current velocity, so the boost stacks with whatever upward speed the
             // body already has.

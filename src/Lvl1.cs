@@ -5,9 +5,7 @@ public class Lvl1 : MonoBehaviour // player goes into the next level on stepping
     bool col;
     void OnTriggerEnter2D(Collider2D collision)
     {
-        var gameO = collision.name;
-        var tagName = collision.tag;
-        if (gameO == "door" || tagName == "door")
+        if (collision.name == "door" || collision.tag == "door")
         {
             // Loads the next scene by build index, so the levels have to be in play order in the
             // build settings.
